@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class TriggerTurbinaOutSimple : MonoBehaviour
+{
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if ((bool)other.attachedRigidbody)
+		{
+			// Exit point that turns gravity back on after the tunnel and turbine zones switched it
+			// off.
+			other.attachedRigidbody.useGravity = true;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
