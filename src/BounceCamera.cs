@@ -144,6 +144,7 @@ public class BounceCamera : MonoBehaviour
         PlayerPrefsx.SetBool( "BounceCamera", GUISettingss.bounceCamera );
         PlayerPrefsx.SetBool( "BigWindow", GUISettingss.bigWindow );
         PlayerPrefsx.SetBool( "TopCamera", GUISettingss.topCamera );
+        PlayerPrefsx.SetBool( "BallTrail", GUISettingss.ballTrail );
         PlayerPrefsx.SetInt( "Table", GUISettingss.selectionTable );
         if (!GUISettingss.bigWindow)
         {

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -42,6 +44,36 @@ static class Play
         foreach (string command in commands) printed = Commands.Run(command);
         Assert.Equal(string.Empty, errors.ToString());
         return printed;
+    }
+
+    static string host;
+
+    /// <summary>The web stand-in, started once, serving the lists of a folder that a test may
+    /// rewrite: two songs, three scores and the game's own version.</summary>
+    public static string Host
+    {
+        get
+        {
+            if (host != null) return host;
+            Directory.CreateDirectory(HostFolder);
+            File.WriteAllText(Path.Combine(HostFolder, "scores.txt"), "Ana 52000\nBruno 31500\nCarla 12000\n");
+            File.WriteAllText(Path.Combine(HostFolder, "url.txt"), "http://www.songhost.example/audio/");
+            File.WriteAllText(Path.Combine(HostFolder, "songs.txt"), "Night Drive,The Placeholders,8\nDon't Tilt,Silver Ball Band,8");
+            Version("5.0.0.5");
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            WebServer.Start(port, HostFolder, "YOUR_SECRET_KEY");
+            return host = "http://127.0.0.1:" + port;
+        }
+    }
+
+    static readonly string HostFolder = Path.Combine(Path.GetTempPath(), "pinball-tests", "host-" + Guid.NewGuid());
+
+    public static void Version(string published)
+    {
+        File.WriteAllText(Path.Combine(HostFolder, "version.txt"), published);
     }
 
     public static GameObject Find(string name)

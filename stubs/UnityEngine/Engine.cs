@@ -70,9 +70,14 @@ namespace UnityEngine
             {
                 if (coroutine.steppedFrame < frame && time >= coroutine.resumeAt - 1e-6) Step(coroutine);
             }
-            GUI.Begin();
-            foreach (MonoBehaviour script in Scripts()) Send(script, "OnGUI");
-            GUI.End();
+            // Host input gets a pass of its own, as an input event does, before the pass that
+            // is drawn.
+            for (int pass = GUI.input ? 2 : 1; pass > 0; pass--)
+            {
+                GUI.Begin();
+                foreach (MonoBehaviour script in Scripts()) Send(script, "OnGUI");
+                GUI.End();
+            }
             Input.EndFrame();
             if (nextLevel != null)
             {

@@ -33,6 +33,11 @@ namespace UnityEngine
             slid[slider] = value;
         }
 
+        internal static bool input
+        {
+            get { return click != null || typed.Count > 0 || slid.Count > 0; }
+        }
+
         internal static void Begin()
         {
             drawing.Clear();
