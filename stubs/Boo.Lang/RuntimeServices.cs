@@ -51,24 +51,16 @@ namespace Boo.Lang.Runtime
             throw new InvalidOperationException($"{operatorName} is not defined for {lhs?.GetType()} and {rhs?.GetType()}.");
         }
 
+        /// <summary>Worked out in double, then given the widest type of the two numbers; a
+        /// whole-number division drops the fraction.</summary>
         static object Arithmetic(string operatorName, object lhs, object rhs)
         {
-            if (lhs is double || rhs is double) return Apply(operatorName, Convert.ToDouble(lhs), Convert.ToDouble(rhs));
-            if (lhs is float || rhs is float)
-            {
-                object result = Apply(operatorName, Convert.ToDouble(lhs), Convert.ToDouble(rhs));
-                return result is double d ? (float)d : result;
-            }
-            long a = Convert.ToInt64(lhs), b = Convert.ToInt64(rhs);
-            object whole = operatorName switch
-            {
-                "op_Addition" => a + b,
-                "op_Subtraction" => a - b,
-                "op_Multiply" => a * b,
-                "op_Division" => a / b,
-                _ => Apply(operatorName, a, b),
-            };
-            return whole is long l && !(lhs is long || rhs is long) ? (object)(int)l : whole;
+            object result = Apply(operatorName, Convert.ToDouble(lhs), Convert.ToDouble(rhs));
+            if (!(result is double d)) return result;
+            if (lhs is double || rhs is double) return d;
+            if (lhs is float || rhs is float) return (float)d;
+            if (lhs is long || rhs is long) return (long)d;
+            return (int)d;
         }
 
         static object Apply(string operatorName, double a, double b)

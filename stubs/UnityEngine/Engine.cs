@@ -25,7 +25,7 @@ namespace UnityEngine
         public static string prefsFile = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Pinball", "PlayerPrefs.txt");
 
         public static string scene;
-        public static int frame;
+        internal static int frame;
         internal static double time;
         internal static string nextLevel;
 
@@ -127,11 +127,8 @@ namespace UnityEngine
         static IEnumerable<MonoBehaviour> Scripts()
         {
             foreach (GameObject o in objects.ToArray())
-            {
-                if (!o.active) continue;
                 foreach (Component component in o.Components)
                     if (component is MonoBehaviour script && script.enabled && o.active) yield return script;
-            }
         }
 
         /// <summary>Calls the script's method of that name if it has one; a returned enumerator
