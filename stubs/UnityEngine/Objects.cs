@@ -194,7 +194,7 @@ namespace UnityEngine
 
         public void AddForce(float x, float y, float z)
         {
-            velocity = velocity + new Vector3(x, y, z) * 0.02f;
+            velocity = velocity + new Vector3(x, y, z) * Engine.step;
         }
     }
 
@@ -225,7 +225,7 @@ namespace UnityEngine
         {
             if (clip == null) return;
             startedAt = Time.time;
-            Engine.sounds.Add($"{name} plays {clip.name} at volume {volume:0.##}");
+            Engine.sounds.Add($"{name} plays {clip.name} at volume {volume.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture)}");
         }
     }
 
