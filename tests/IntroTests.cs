@@ -12,6 +12,7 @@ public class IntroTests
         PlayerPrefsx.SetBool("MuteSound", true);
         PlayerPrefsx.SetBool("TopCamera", false);
         PlayerPrefsx.SetInt("Table", 1);
+        Play.Start(keepSaved: true);
         Play.Do("wait 4.9");
         Assert.Equal("Intro", Engine.scene);
         Assert.Equal(0.3f, GUISettingss.volumeFX);
@@ -28,7 +29,8 @@ public class IntroTests
         Play.Start();
         PlayerPrefsx.SetString("Email", "player@example.com");
         PlayerPrefsx.SetString("KeyCode", "this-is-not-the-key-code-for-it");
-        Assert.DoesNotContain("not correct", Play.Do("wait 1", "show"));
+        Play.Start(keepSaved: true);
+        Assert.DoesNotContain("not correct", Play.Do("wait 0.98", "show"));
         Assert.Contains("Label Email or Key Code is not correct.", Play.Do("wait 0.1", "show"));
         Assert.False(RuntimeServices.ToBool(GUIAbout.unlocked));
     }
@@ -39,6 +41,7 @@ public class IntroTests
         Play.Start();
         PlayerPrefsx.SetString("Email", "a@b.c");
         PlayerPrefsx.SetString("KeyCode", "this-is-not-the-key-code-for-it");
+        Play.Start(keepSaved: true);
         Assert.DoesNotContain("not correct", Play.Do("wait 2", "show"));
         Assert.False(RuntimeServices.ToBool(GUIAbout.unlocked));
     }

@@ -22,7 +22,7 @@ namespace UnityEngine
         public static readonly List<string> urls = new List<string>();
 
         /// <summary>Where PlayerPrefs keeps its values.</summary>
-        public static string prefsFile = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Pinball", "PlayerPrefs.txt");
+        public static string prefsFile = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "Pinball", "PlayerPrefs.txt");
 
         public static string scene;
         internal static int frame;
@@ -37,7 +37,8 @@ namespace UnityEngine
             builders[sceneName] = build;
         }
 
-        /// <summary>Drops the scene and its coroutines and builds the named one. Statics stay.</summary>
+        /// <summary>Drops the scene and its coroutines, builds the named one and plays its first
+        /// frame. Statics stay.</summary>
         public static void Load(string sceneName)
         {
             if (!builders.TryGetValue(sceneName, out Action build)) throw new ArgumentException("No scene is named " + sceneName);
@@ -46,6 +47,7 @@ namespace UnityEngine
             GUI.drawn.Clear();
             scene = sceneName;
             build();
+            Frame();
         }
 
         /// <summary>The object of this name, active or not.</summary>
