@@ -62,7 +62,7 @@ public class SongPlayer : MonoBehaviour
 		yield return songListRequest;
 		if (((songListRequest.error == null)))
 		{
-			songListText = songListRequest.data;
+			songListText = songListRequest.data.TrimEnd("\n"[0]);
 		}
 		// An empty list, whether from a failed request or an empty file, sets status to "failed".
 		// PlaySongs waits on status "downloading", so nothing plays in this case.

@@ -14,6 +14,7 @@ public class MusicTests
         Assert.Contains("text SongBanner: \ntext ArtistBanner: ", Play.Do("wait 3", "show"));
         string second = first == "Night Drive" ? "Don't Tilt" : "Night Drive";
         Assert.Contains($"text SongBanner: Playing \n{second}\n", Play.Do("wait 5", "show"));
+        Assert.Matches("text SongBanner: Playing \n(Night Drive|Don't Tilt)\n", Play.Do("wait 11", "show"));
     }
 
     [Fact]

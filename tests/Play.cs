@@ -49,7 +49,7 @@ static class Play
     static string host;
 
     /// <summary>The web stand-in, started once, serving the lists of a folder that a test may
-    /// rewrite: two songs, three scores and the game's own version.</summary>
+    /// rewrite: two songs (the list ends in a newline), three scores and the game's own version.</summary>
     public static string Host
     {
         get
@@ -58,7 +58,7 @@ static class Play
             Directory.CreateDirectory(HostFolder);
             File.WriteAllText(Path.Combine(HostFolder, "scores.txt"), "Ana 52000\nBruno 31500\nCarla 12000\n");
             File.WriteAllText(Path.Combine(HostFolder, "url.txt"), "http://www.songhost.example/audio/");
-            File.WriteAllText(Path.Combine(HostFolder, "songs.txt"), "Night Drive,The Placeholders,8\nDon't Tilt,Silver Ball Band,8");
+            File.WriteAllText(Path.Combine(HostFolder, "songs.txt"), "Night Drive,The Placeholders,8\nDon't Tilt,Silver Ball Band,8\n");
             Version("5.0.0.5");
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
