@@ -24,9 +24,11 @@ public class Shell : MonoBehaviour
 	
 	public static string shell(string filename, string arguments)
 	{
-		System.Diagnostics.Process process = shellp(filename, arguments);
-		// Reading output to the end before WaitForExit keeps the child from stalling on a full
-		// output pipe.
+		using System.Diagnostics.Process process = shellp(filename, arguments);
+		// Closing the input and draining the error stream, and reading output to the end before
+		// WaitForExit, keep the child from waiting on its input or stalling on a full pipe.
+		process.StandardInput.Close();
+		process.BeginErrorReadLine();
 		string result = process.StandardOutput.ReadToEnd();
 		process.WaitForExit();
 		return result;
