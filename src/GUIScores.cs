@@ -63,6 +63,8 @@ public class GUIScores : MonoBehaviour
         yield return www;
         if (www.error != null)
 			puntajes = "You need to be connected to the \nInternet to post your score.";
+		else
+			StartCoroutine(getScores());
 	}
 	public virtual  System.Collections.IEnumerator getScores (){
 		puntajes = "Loading Scores";
@@ -134,7 +136,6 @@ public class GUIScores : MonoBehaviour
 					    StartCoroutine(postScore(nameString.Substring(0, 19), ScoreScript.points));
 				    else
 					    StartCoroutine(postScore(nameString, ScoreScript.points));
- 			        StartCoroutine(getScores());
 				    ScoreScript.posted = true;
 			    }
 				postingScore = true;
