@@ -44,7 +44,7 @@ public class BallOutScript : MonoBehaviour
                 audio.volume = GUISettingss.volumeFX;
                 if (!GUISettingss.muteSound) audio.Play();
                 GameObject foundBall = GameObject.Find( (string)RuntimeServices.Coerce( INITTriggerControl.nameofball, typeof( string ) ) );
-                yield return new WaitForSeconds( (float)3 );
+                yield return new WaitForSeconds( 3 );
                 FastControl.allowthru = true;
                 Vector3 ballPosition = foundBall.rigidbody.position;
                 ballPosition.x = 1.6762f * -1;

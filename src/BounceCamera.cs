@@ -51,11 +51,11 @@ public class BounceCamera : MonoBehaviour
         if (GUISettingss.bounceCamera)
         {
             thetransx = checked(thetransx + 2);
-            transform.Translate( 0.005f * Mathf.Cos( 0.5f * thetransx * (3.1415927f / 180) ) - transregx, (float)0, (float)0 );
+            transform.Translate( 0.005f * Mathf.Cos( 0.5f * thetransx * (3.1415927f / 180) ) - transregx, 0, 0 );
             transregx = (int)(0.005f * Mathf.Cos( 0.5f * thetransx * (3.1415927f / 180) ));
             transform.LookAt( target );
             thetransy = checked(thetransy + 2);
-            transform.Translate( (float)0, 0.005f * -1 * Mathf.Sin( thetransy * (3.1415927f / 180) ) - transregy, (float)0 );
+            transform.Translate( 0, 0.005f * -1 * Mathf.Sin( thetransy * (3.1415927f / 180) ) - transregy, 0 );
             transregy = (int)(0.005f * -1 * Mathf.Sin( thetransy * (3.1415927f / 180) ));
         }
         if (!AreWePaused) if (GUISettingss.fasterBall) Time.timeScale = 1.25f; else Time.timeScale = 1f;

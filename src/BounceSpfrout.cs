@@ -15,7 +15,7 @@ public class BounceSpfrout : MonoBehaviour
     public void Update()
     {
         theaangle = checked(theaangle + 2);
-        transform.Rotate( (float)0, (3.1415927f / 4) * Time.deltaTime * 30 * Mathf.Sin( theaangle * (3.1415927f / 180) ) - anglereg, (float)0 );
+        transform.Rotate( 0, (3.1415927f / 4) * Time.deltaTime * 30 * Mathf.Sin( theaangle * (3.1415927f / 180) ) - anglereg, 0 );
         anglereg = (int)((3.1415927f / 4) * Time.deltaTime * 30 * Mathf.Sin( theaangle * (3.1415927f / 180) ));
     }
 

@@ -9,7 +9,7 @@ public class ENDTriggerControl : MonoBehaviour
     {
         if (other.attachedRigidbody)
         {
-            yield return new WaitForSeconds( (float)1 );
+            yield return new WaitForSeconds( 1 );
             FastControl.allowthru = true;
             Vector3 position = other.rigidbody.position;
             position.x = 1.2293f;

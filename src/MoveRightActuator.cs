@@ -17,7 +17,7 @@ public class MoveRightActuator : UnityEngine.MonoBehaviour
     }
     public void Update()
     {
-        if ((UnityEngine.Input.GetKeyDown("right") || UnityEngine.Input.GetKeyDown((string)"/")))
+        if ((UnityEngine.Input.GetKeyDown("right") || UnityEngine.Input.GetKeyDown("/")))
         {
             this.audio.volume = GUISettingss.volumeFX;
             if (!(GUISettingss.muteSound))
@@ -30,7 +30,7 @@ public class MoveRightActuator : UnityEngine.MonoBehaviour
                 // Both the find and the cast assume the name still resolves to a live ball with a
                 // rigidbody; a missing ball fails here.
                 UnityEngine.Rigidbody body = ((UnityEngine.GameObject)pelota).rigidbody;
-                reference = UnityEngine.GameObject.Find((string)"ReferenceRight");
+                reference = UnityEngine.GameObject.Find("ReferenceRight");
                 newx = (body.position.x - reference.transform.position.x);
                 // The vertical offset is scaled by 1.4142 before the angle is taken, so a ball 1
                 // below and 1 right gives atan2(1.414, 1) rather than 45 degrees.
@@ -59,7 +59,7 @@ public class MoveRightActuator : UnityEngine.MonoBehaviour
             // amount, so the two must stay equal and opposite.
             transform.Rotate(0, 60, 0);
         }
-        if ((UnityEngine.Input.GetKeyUp("right") || UnityEngine.Input.GetKeyUp((string)"/")))
+        if ((UnityEngine.Input.GetKeyUp("right") || UnityEngine.Input.GetKeyUp("/")))
         {
             if (Boo.Lang.Runtime.RuntimeServices.ToBool(TriggerControlRight.ballinright))
             {

@@ -7,7 +7,7 @@ public class MoveRightCilinder : UnityEngine.MonoBehaviour
     }
     public void Update()
     {
-        if ((UnityEngine.Input.GetKeyDown("right") || UnityEngine.Input.GetKeyDown((string)"/")))
+        if ((UnityEngine.Input.GetKeyDown("right") || UnityEngine.Input.GetKeyDown("/")))
         {
             this.audio.volume = GUISettingss.volumeFX;
             if (!(GUISettingss.muteSound))
@@ -32,7 +32,7 @@ public class MoveRightCilinder : UnityEngine.MonoBehaviour
             // events arrive as a pair.
             transform.Rotate((-90), 0, 0);
         }
-        if ((UnityEngine.Input.GetKeyUp("right") || UnityEngine.Input.GetKeyUp((string)"/")))
+        if ((UnityEngine.Input.GetKeyUp("right") || UnityEngine.Input.GetKeyUp("/")))
         {
             if (Boo.Lang.Runtime.RuntimeServices.ToBool(TriggerControlRightTop.ballinright))
             {

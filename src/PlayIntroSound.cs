@@ -275,7 +275,7 @@ public class PlayIntroSound : MonoBehaviour
         if (!this.audio.isPlaying)
         {
             GUIAbout.coincharged = false;
-            Application.LoadLevel(RuntimeServices.op_Addition("Game", (object)GUISettingss.selectionTable));
+            Application.LoadLevel(RuntimeServices.op_Addition("Game", GUISettingss.selectionTable));
         }
     }
 
@@ -285,13 +285,13 @@ public class PlayIntroSound : MonoBehaviour
         {
             if (Screen.width > 550)
             {
-                GUI.Box(new Rect((float)(Screen.width / 2 - 300), 0f, 600f, 575f), this.MyVideoTexture);
+                GUI.Box(new Rect(Screen.width / 2 - 300, 0f, 600f, 575f), this.MyVideoTexture);
             }
             else
             {
-                GUI.Box(new Rect((float)(Screen.width / 2 - 200), 0f, 400f, 383f), this.MyVideoTexture);
+                GUI.Box(new Rect(Screen.width / 2 - 200, 0f, 400f, 383f), this.MyVideoTexture);
             }
-            GUI.Label(new Rect((float)(Screen.width / 2 - 100), (float)(Screen.height / 2 + 100), 350f, 50f), this.messageString);
+            GUI.Label(new Rect(Screen.width / 2 - 100, Screen.height / 2 + 100, 350f, 50f), this.messageString);
         }
         if (!RuntimeServices.EqualityOperator(PlayIntroSound.publishedversion, PlayIntroSound.gameversion))
         {
@@ -301,14 +301,14 @@ public class PlayIntroSound : MonoBehaviour
             object obj4;
             checked
             {
-                obj3[0] = new Rect((float)(Screen.width / 2 - 100), (float)(Screen.height / 2 + 200), 350f, 50f);
+                obj3[0] = new Rect(Screen.width / 2 - 100, Screen.height / 2 + 200, 350f, 50f);
                 obj4 = PlayIntroSound.publishedversion;
                 obj3[1] = RuntimeServices.InvokeBinaryOperator("op_Addition", "There is a new game version ", obj4);
             }
             UnityRuntimeServices.Invoke(obj2, text, obj3, typeof(MonoBehaviour));
             checked
             {
-                if (GUI.Button(new Rect((float)(Screen.width / 2 - 75), (float)(Screen.height / 2 + 230), 150f, 20f), "Download Updater"))
+                if (GUI.Button(new Rect(Screen.width / 2 - 75, Screen.height / 2 + 230, 150f, 20f), "Download Updater"))
                     if (Application.platform == RuntimePlatform.OSXDashboardPlayer)
                         Application.OpenURL("http://www.quabetix.example/MacPinball/downloads/MacWidget/MacPinball.wdgt.zip");
                     else

@@ -84,7 +84,7 @@ public class ShooterScript : MonoBehaviour
 					{
 						audio.Play();
 					}
-					pelota = GameObject.Find(((string)(Boo.Lang.Runtime.RuntimeServices.Coerce(TriggerControl.nameofball, typeof(string))))) as GameObject;
+					pelota = GameObject.Find((string)Boo.Lang.Runtime.RuntimeServices.Coerce(TriggerControl.nameofball, typeof(string)));
 					// Launch velocity is z = -0.4 * fuerza and y = 0.4 * fuerza, with x kept. A
 					// full charge of 15 gives z -6 and y 6.
 					object value5 = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", (0.4f * -1), fuerza);

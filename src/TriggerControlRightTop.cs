@@ -25,7 +25,7 @@ public class TriggerControlRightTop : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if ((bool)other.attachedRigidbody)
+		if (other.attachedRigidbody)
 		{
 			TriggerControlRightTop.ballinright = true;
 			TriggerControlRightTop.nameofball = other.name;
@@ -34,7 +34,7 @@ public class TriggerControlRightTop : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider other)
 	{
-		if ((bool)other.attachedRigidbody)
+		if (other.attachedRigidbody)
 		{
 			TriggerControlRightTop.ballinright = false;
 			// Leaving the lane also clears FastControl.allowthru.

@@ -8,7 +8,7 @@ public class TriggerPushIn : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if ((bool)other.attachedRigidbody)
+		if (other.attachedRigidbody)
 		{
 			other.attachedRigidbody.AddForce(10f, 0f, 0f);
 		}
@@ -20,7 +20,7 @@ public class TriggerPushIn : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerStay(Collider other)
 	{
-		if ((bool)other.attachedRigidbody)
+		if (other.attachedRigidbody)
 		{
 			other.attachedRigidbody.AddForce(10f, 0f, 0f);
 		}

@@ -6,7 +6,7 @@ public class TriggerTunelMarmol : MonoBehaviour
 {
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if ((bool)other.attachedRigidbody)
+		if (other.attachedRigidbody)
 		{
 			audio.volume = GUISettingss.volumeFX;
 			if (!GUISettingss.muteSound)
@@ -32,7 +32,7 @@ public class TriggerTunelMarmol : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		if ((bool)other.attachedRigidbody)
+		if (other.attachedRigidbody)
 		{
 			other.attachedRigidbody.AddForce(0f, 40f, -40f);
 		}

@@ -11,7 +11,7 @@ public class TriggerTunelPared : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if ((bool)other.attachedRigidbody)
+		if (other.attachedRigidbody)
 		{
 			audio.volume = GUISettingss.volumeFX;
 			if (!GUISettingss.muteSound && GUISettingss.selectionTable != 1)
@@ -37,7 +37,7 @@ public class TriggerTunelPared : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		if ((bool)other.attachedRigidbody)
+		if (other.attachedRigidbody)
 		{
 			other.attachedRigidbody.AddForce(0f, 40f, -40f);
 		}

@@ -8,7 +8,7 @@ public class TriggerTurbina : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if ((bool)other.attachedRigidbody)
+		if (other.attachedRigidbody)
 		{
 			audio.volume = GUISettingss.volumeFX;
 			// Sound plays only on table 0, unlike the tunnel zones, which play on every table or
@@ -34,7 +34,7 @@ public class TriggerTurbina : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		if ((bool)other.attachedRigidbody)
+		if (other.attachedRigidbody)
 		{
 			other.attachedRigidbody.AddForce(0f, 40f, 40f);
 		}

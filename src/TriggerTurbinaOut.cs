@@ -15,7 +15,7 @@ public class TriggerTurbinaOut : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if ((bool)other.attachedRigidbody)
+		if (other.attachedRigidbody)
 		{
 			ballin = true;
 			// Only a ball rising out of the turbine is stopped; a falling ball keeps its speed.
@@ -28,7 +28,7 @@ public class TriggerTurbinaOut : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider other)
 	{
-		if ((bool)other.attachedRigidbody)
+		if (other.attachedRigidbody)
 		{
 			ballin = false;
 			// Gravity is given back on exit, because OnTriggerStay keeps turning it off while the
@@ -40,7 +40,7 @@ public class TriggerTurbinaOut : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		if ((bool)other.attachedRigidbody)
+		if (other.attachedRigidbody)
 		{
 			other.attachedRigidbody.useGravity = false;
 			// With gravity off, this steady downward force controls how fast the ball sinks.

@@ -6,7 +6,7 @@ public class TriggerTurbinaOutSimple : MonoBehaviour
 {
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if ((bool)other.attachedRigidbody)
+		if (other.attachedRigidbody)
 		{
 			// Exit point that turns gravity back on after the tunnel and turbine zones switched it
 			// off.
