@@ -47,13 +47,13 @@ public class BallOutScript : MonoBehaviour
                 yield return new WaitForSeconds( 3 );
                 FastControl.allowthru = true;
                 Vector3 ballPosition = foundBall.rigidbody.position;
-                ballPosition.x = 1.6762f * -1;
+                ballPosition.x = -1.6762f;
                 foundBall.rigidbody.position = ballPosition;
                 ballPosition = foundBall.rigidbody.position;
                 ballPosition.y = 0.0911f;
                 foundBall.rigidbody.position = ballPosition;
                 ballPosition = foundBall.rigidbody.position;
-                ballPosition.z = 0.8073f * -1;
+                ballPosition.z = -0.8073f;
                 foundBall.rigidbody.position = ballPosition;
                 yield return new WaitForSeconds( 0.2f );
                 FastControl.allowthru = false;

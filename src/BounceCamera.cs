@@ -32,12 +32,12 @@ public class BounceCamera : MonoBehaviour
         RuntimeServices.SetProperty( paused, "active", false );
         if (GUISettingss.topCamera)
         {
-            transform.position = new Vector3(0.1515f * -1, 3.7162f, 3.3386f);
+            transform.position = new Vector3(-0.1515f, 3.7162f, 3.3386f);
             transform.LookAt( target );
         }
         else
         {
-            transform.position = new Vector3(0.1515f * -1, 1.2609f, 3.4921f);
+            transform.position = new Vector3(-0.1515f, 1.2609f, 3.4921f);
             transform.LookAt( target );
         }
         while (!PlayerPrefsx.loaded)
@@ -51,12 +51,12 @@ public class BounceCamera : MonoBehaviour
         if (GUISettingss.bounceCamera)
         {
             thetransx = checked(thetransx + 2);
-            transform.Translate( 0.005f * Mathf.Cos( 0.5f * thetransx * (3.1415927f / 180) ) - transregx, 0, 0 );
-            transregx = (int)(0.005f * Mathf.Cos( 0.5f * thetransx * (3.1415927f / 180) ));
+            transform.Translate( 0.005f * Mathf.Cos( 0.5f * thetransx * Mathf.Deg2Rad ) - transregx, 0, 0 );
+            transregx = (int)(0.005f * Mathf.Cos( 0.5f * thetransx * Mathf.Deg2Rad ));
             transform.LookAt( target );
             thetransy = checked(thetransy + 2);
-            transform.Translate( 0, 0.005f * -1 * Mathf.Sin( thetransy * (3.1415927f / 180) ) - transregy, 0 );
-            transregy = (int)(0.005f * -1 * Mathf.Sin( thetransy * (3.1415927f / 180) ));
+            transform.Translate( 0, -0.005f * Mathf.Sin( thetransy * Mathf.Deg2Rad ) - transregy, 0 );
+            transregy = (int)(-0.005f * Mathf.Sin( thetransy * Mathf.Deg2Rad ));
         }
         if (!AreWePaused) if (GUISettingss.fasterBall) Time.timeScale = 1.25f; else Time.timeScale = 1f;
         if (Input.GetKeyDown( "p" ) || Input.GetKeyDown( "space" )) TogglePause();
@@ -89,13 +89,13 @@ public class BounceCamera : MonoBehaviour
         if (Input.GetKeyDown( "u" )) if (GUISettingss.topCamera)
         {
             GUISettingss.topCamera = false;
-            transform.position = new Vector3(0.1515f * -1, 1.2609f, 3.4921f);
+            transform.position = new Vector3(-0.1515f, 1.2609f, 3.4921f);
             transform.LookAt( target );
         }
         else
         {
             GUISettingss.topCamera = true;
-            transform.position = new Vector3(0.1515f * -1, 3.7162f, 3.3386f);
+            transform.position = new Vector3(-0.1515f, 3.7162f, 3.3386f);
             transform.LookAt( target );
         }
         if (Input.GetKeyDown( "t" )) if (GUISettingss.ballTrail)

@@ -15,8 +15,8 @@ public class BounceSpfrout : MonoBehaviour
     public void Update()
     {
         theaangle = checked(theaangle + 2);
-        transform.Rotate( 0, (3.1415927f / 4) * Time.deltaTime * 30 * Mathf.Sin( theaangle * (3.1415927f / 180) ) - anglereg, 0 );
-        anglereg = (int)((3.1415927f / 4) * Time.deltaTime * 30 * Mathf.Sin( theaangle * (3.1415927f / 180) ));
+        transform.Rotate( 0, Mathf.PI / 4 * Time.deltaTime * 30 * Mathf.Sin( theaangle * Mathf.Deg2Rad ) - anglereg, 0 );
+        anglereg = (int)(Mathf.PI / 4 * Time.deltaTime * 30 * Mathf.Sin( theaangle * Mathf.Deg2Rad ));
     }
 
     internal void ResetSpin()

@@ -15,7 +15,7 @@ public class ENDTriggerControl : MonoBehaviour
             position.x = 1.2293f;
             other.rigidbody.position = position;
             position = other.rigidbody.position;
-            position.y = 0.9616f * -1;
+            position.y = -0.9616f;
             other.rigidbody.position = position;
             position = other.rigidbody.position;
             position.z = 0.4781f;

@@ -6,7 +6,7 @@ public class RotateBall : MonoBehaviour
 {
 	public void Update()
 	{
-		transform.Rotate(0, (0.0001f * 1), 0);
+		transform.Rotate(0, 0.0001f, 0);
 	}
 
 	public void FixedUpdate()

@@ -87,7 +87,7 @@ public class ShooterScript : MonoBehaviour
 					pelota = GameObject.Find((string)Boo.Lang.Runtime.RuntimeServices.Coerce(TriggerControl.nameofball, typeof(string)));
 					// Launch velocity is z = -0.4 * fuerza and y = 0.4 * fuerza, with x kept. A
 					// full charge of 15 gives z -6 and y 6.
-					object value5 = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", (0.4f * -1), fuerza);
+					object value5 = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", -0.4f, fuerza);
 					Vector3 vector3 = pelota.rigidbody.velocity;
 					vector3.z = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(value5);
 					pelota.rigidbody.velocity = vector3;

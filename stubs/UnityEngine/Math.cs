@@ -72,6 +72,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float PI = (float)System.Math.PI;
         public const float Deg2Rad = (float)(System.Math.PI / 180);
         public const float Rad2Deg = (float)(180 / System.Math.PI);
 
