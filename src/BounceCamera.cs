@@ -68,8 +68,7 @@ public class BounceCamera : MonoBehaviour
         }
         if (Input.GetKeyDown( "up" ))
         {
-            GameObject x = GameObject.Find( "ParentTable" );
-            x.animation.Play();
+            GameObject.Find( "ParentTable" ).animation.Play();
             audio.volume = GUISettingss.volumeFX;
             if (!GUISettingss.muteSound) audio.Play();
         }

@@ -1,8 +1,5 @@
-using Boo.Lang;
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class FlapCounter : MonoBehaviour
@@ -24,10 +21,8 @@ public class FlapCounter : MonoBehaviour
             {
                 base.audio.Play();
             }
-            GameObject obj2 = GameObject.Find("ClosingFlapLeft");
-            obj2.transform.Translate(0f, 0.3f, 0f);
-            GameObject obj3 = GameObject.Find("ClosingFlapRight");
-            obj3.transform.Translate(0f, 0.3f, 0f);
+            GameObject.Find("ClosingFlapLeft").transform.Translate(0f, 0.3f, 0f);
+            GameObject.Find("ClosingFlapRight").transform.Translate(0f, 0.3f, 0f);
         }
     }
 

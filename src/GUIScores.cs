@@ -81,9 +81,8 @@ public class GUIScores : MonoBehaviour
 			object res2 = UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(res, "", new object[] { linecount - 1 }), "Split", new object[] {
 				' '
 			}, typeof(MonoBehaviour));
-			object small = RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetProperty(res2, "length"), 1);
 			lastscore = RuntimeServices.UnboxInt32(UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseInt", new object[] {
-			RuntimeServices.GetSlice(res2, "", new object[] { small })
+			RuntimeServices.GetSlice(res2, "", new object[] { RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetProperty(res2, "length"), 1) })
 			}, typeof(MonoBehaviour)));
    		}
 	}

@@ -126,10 +126,9 @@ public class MoveLeftActuator : MonoBehaviour
 				object shiftZVector = RuntimeServices.GetProperty(shiftZBody, "position");
 				RuntimeServices.SetProperty(shiftZVector, "z", shiftZ);
 				UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[] { new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(shiftZBody, "position", shiftZVector), new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(pelota, "rigidbody", shiftZBody) });
-				object pushZ = 5;
 				object pushZBody = RuntimeServices.GetProperty(pelota, "rigidbody");
 				object pushZVector = RuntimeServices.GetProperty(pushZBody, "velocity");
-				RuntimeServices.SetProperty(pushZVector, "z", pushZ);
+				RuntimeServices.SetProperty(pushZVector, "z", 5);
 				UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[] { new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(pushZBody, "velocity", pushZVector), new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(pelota, "rigidbody", pushZBody) });
 			}
 			// Undoes the -60 rotation applied on press.

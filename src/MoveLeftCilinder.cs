@@ -61,20 +61,17 @@ public class MoveLeftCilinder : MonoBehaviour
 			if (RuntimeServices.ToBool(TriggerControlLeftTop.ballinleft))
 			{
 				pelota = GameObject.Find((string)RuntimeServices.Coerce(TriggerControlLeftTop.nameofball, typeof(string)));
-				float resetY = 0;
 				object resetYBody = RuntimeServices.GetProperty(pelota, "rigidbody");
 				object resetYVector = RuntimeServices.GetProperty(resetYBody, "position");
-				RuntimeServices.SetProperty(resetYVector, "y", resetY);
+				RuntimeServices.SetProperty(resetYVector, "y", 0f);
 				UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[] { new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(resetYBody, "position", resetYVector), new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(pelota, "rigidbody", resetYBody) });
-				float resetZ = 0;
 				object resetZBody = RuntimeServices.GetProperty(pelota, "rigidbody");
 				object resetZVector = RuntimeServices.GetProperty(resetZBody, "position");
-				RuntimeServices.SetProperty(resetZVector, "z", resetZ);
+				RuntimeServices.SetProperty(resetZVector, "z", 0f);
 				UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[] { new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(resetZBody, "position", resetZVector), new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(pelota, "rigidbody", resetZBody) });
-				float stopZ = 0;
 				object stopZBody = RuntimeServices.GetProperty(pelota, "rigidbody");
 				object stopZVector = RuntimeServices.GetProperty(stopZBody, "velocity");
-				RuntimeServices.SetProperty(stopZVector, "z", stopZ);
+				RuntimeServices.SetProperty(stopZVector, "z", 0f);
 				UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[] { new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(stopZBody, "velocity", stopZVector), new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(pelota, "rigidbody", stopZBody) });
 			}
 			// Undoes the -90 rotation applied on press.

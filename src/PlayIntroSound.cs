@@ -295,19 +295,13 @@ public class PlayIntroSound : MonoBehaviour
         }
         if (!RuntimeServices.EqualityOperator(PlayIntroSound.publishedversion, PlayIntroSound.gameversion))
         {
-            object obj2 = typeof(GUI);
-            string text = "Label";
-            object[] obj3 = new object[2];
-            object obj4;
             checked
             {
-                obj3[0] = new Rect(Screen.width / 2 - 100, Screen.height / 2 + 200, 350f, 50f);
-                obj4 = PlayIntroSound.publishedversion;
-                obj3[1] = RuntimeServices.InvokeBinaryOperator("op_Addition", "There is a new game version ", obj4);
-            }
-            UnityRuntimeServices.Invoke(obj2, text, obj3, typeof(MonoBehaviour));
-            checked
-            {
+                UnityRuntimeServices.Invoke(typeof(GUI), "Label", new object[2]
+                {
+                    new Rect(Screen.width / 2 - 100, Screen.height / 2 + 200, 350f, 50f),
+                    RuntimeServices.InvokeBinaryOperator("op_Addition", "There is a new game version ", PlayIntroSound.publishedversion)
+                }, typeof(MonoBehaviour));
                 if (GUI.Button(new Rect(Screen.width / 2 - 75, Screen.height / 2 + 230, 150f, 20f), "Download Updater"))
                     if (Application.platform == RuntimePlatform.OSXDashboardPlayer)
                         Application.OpenURL("http://www.quabetix.example/MacPinball/downloads/MacWidget/MacPinball.wdgt.zip");

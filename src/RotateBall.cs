@@ -16,18 +16,15 @@ public class RotateBall : MonoBehaviour
 		float num = Mathf.Sqrt(((Mathf.Pow(rigidbody.velocity.x, 2) + Mathf.Pow(rigidbody.velocity.y, 2)) + Mathf.Pow(rigidbody.velocity.z, 2)));
 		if (((num > 12)))
 		{
-			float x = (((rigidbody.velocity.x * 12) / num));
-			Vector3 vel = rigidbody.velocity;
-			vel.x = x;
-			rigidbody.velocity = vel;
-			float y = (((rigidbody.velocity.y * 12) / num));
-			Vector3 vel2 = rigidbody.velocity;
-			vel2.y = y;
-			rigidbody.velocity = vel2;
-			float z = (((rigidbody.velocity.z * 12) / num));
-			Vector3 vel3 = rigidbody.velocity;
-			vel3.z = z;
-			rigidbody.velocity = vel3;
+			Vector3 velocity = rigidbody.velocity;
+			velocity.x = velocity.x * 12 / num;
+			rigidbody.velocity = velocity;
+			velocity = rigidbody.velocity;
+			velocity.y = velocity.y * 12 / num;
+			rigidbody.velocity = velocity;
+			velocity = rigidbody.velocity;
+			velocity.z = velocity.z * 12 / num;
+			rigidbody.velocity = velocity;
 		}
 	}
 

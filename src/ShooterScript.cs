@@ -43,14 +43,12 @@ public class ShooterScript : MonoBehaviour
 		{
 			Boo.Lang.Runtime.RuntimeServices.SetProperty(instructions, "active", false);
 			ShooterScript.hideinstructions = true;
-			float y = ((transform.position.y - 0.015f));
-			Vector3 vector = transform.position;
-			vector.y = y;
-			transform.position = vector;
-			float z = ((transform.position.z + 0.015f));
-			Vector3 vector2 = transform.position;
-			vector2.z = z;
-			transform.position = vector2;
+			Vector3 position = transform.position;
+			position.y = position.y - 0.015f;
+			transform.position = position;
+			position = transform.position;
+			position.z = position.z + 0.015f;
+			transform.position = position;
 			actuated = true;
 			fuerza = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", fuerza, 1);
 			timereference = Time.time;
@@ -66,14 +64,12 @@ public class ShooterScript : MonoBehaviour
 				{
 					audio.Play();
 				}
-				object value = (Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", transform.position.y, Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", 0.015f, fuerza)));
-				Vector3 value2 = transform.position;
-				value2.y = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(value);
-				transform.position = value2;
-				object value3 = (Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", transform.position.z, Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", 0.015f, fuerza)));
-				Vector3 value4 = transform.position;
-				value4.z = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(value3);
-				transform.position = value4;
+				Vector3 position = transform.position;
+				position.y = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", position.y, Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", 0.015f, fuerza)));
+				transform.position = position;
+				position = transform.position;
+				position.z = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", position.z, Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", 0.015f, fuerza)));
+				transform.position = position;
 				// Launches only when TriggerControl reports a body in its zone. The ball is found
 				// by the name stored there.
 				if (((Boo.Lang.Runtime.RuntimeServices.ToBool(TriggerControl.ballin))))
@@ -87,14 +83,12 @@ public class ShooterScript : MonoBehaviour
 					pelota = GameObject.Find((string)Boo.Lang.Runtime.RuntimeServices.Coerce(TriggerControl.nameofball, typeof(string)));
 					// Launch velocity is z = -0.4 * fuerza and y = 0.4 * fuerza, with x kept. A
 					// full charge of 15 gives z -6 and y 6.
-					object value5 = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", -0.4f, fuerza);
-					Vector3 vector3 = pelota.rigidbody.velocity;
-					vector3.z = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(value5);
-					pelota.rigidbody.velocity = vector3;
-					object value6 = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", 0.4f, fuerza);
-					Vector3 vector4 = pelota.rigidbody.velocity;
-					vector4.y = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(value6);
-					pelota.rigidbody.velocity = vector4;
+					Vector3 velocity = pelota.rigidbody.velocity;
+					velocity.z = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", -0.4f, fuerza));
+					pelota.rigidbody.velocity = velocity;
+					velocity = pelota.rigidbody.velocity;
+					velocity.y = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", 0.4f, fuerza));
+					pelota.rigidbody.velocity = velocity;
 				}
 			}
 			// Resets on every key-up, even when no pull happened.

@@ -19,25 +19,22 @@ public class SwitcherControl2 : MonoBehaviour
 	{
 		if ((Boo.Lang.Runtime.RuntimeServices.ToBool((Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThan", Time.time, Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", timereference, 1))))))
 		{
-			// obj is a snapshot so that setting switcherposition inside a branch cannot match a
-			// later branch.
-			object obj = switcherposition;
-			if (((Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "ML"))))
+			if (((Boo.Lang.Runtime.RuntimeServices.EqualityOperator(switcherposition, "ML"))))
 			{
 				transform.Rotate(0, -50, 0);
 				switcherposition = "R";
 			}
-			else if (((Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "L"))))
+			else if (((Boo.Lang.Runtime.RuntimeServices.EqualityOperator(switcherposition, "L"))))
 			{
 				transform.Rotate(0, -50, 0);
 				switcherposition = "ML";
 			}
-			else if (((Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "MR"))))
+			else if (((Boo.Lang.Runtime.RuntimeServices.EqualityOperator(switcherposition, "MR"))))
 			{
 				transform.Rotate(0, 50, 0);
 				switcherposition = "L";
 			}
-			else if (((Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "R"))))
+			else if (((Boo.Lang.Runtime.RuntimeServices.EqualityOperator(switcherposition, "R"))))
 			{
 				transform.Rotate(0, 50, 0);
 				switcherposition = "MR";
