@@ -74,15 +74,15 @@ public class GUIScores : MonoBehaviour
 			puntajes = "You need to be connected to the \nInternet to get the scores list.";
    		}else{
 			puntajes = www.data;
-			object res = UnityRuntimeServices.Invoke(puntajes, "Split", new object[] {
+			object lines = UnityRuntimeServices.Invoke(puntajes, "Split", new object[] {
 			'\n'
 			}, typeof(MonoBehaviour));
-			linecount = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetProperty(res, "length"), 1));
-			object res2 = UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(res, "", new object[] { linecount - 1 }), "Split", new object[] {
+			linecount = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetProperty(lines, "length"), 1));
+			object lastLineWords = UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(lines, "", new object[] { linecount - 1 }), "Split", new object[] {
 				' '
 			}, typeof(MonoBehaviour));
 			lastscore = RuntimeServices.UnboxInt32(UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseInt", new object[] {
-			RuntimeServices.GetSlice(res2, "", new object[] { RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetProperty(res2, "length"), 1) })
+			RuntimeServices.GetSlice(lastLineWords, "", new object[] { RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetProperty(lastLineWords, "length"), 1) })
 			}, typeof(MonoBehaviour)));
    		}
 	}

@@ -35,15 +35,15 @@ public class SongPlayer : MonoBehaviour
 	/// </summary>
 	public bool played(object songnumber)
 	{
-		bool flag = false;
+		bool found = false;
 		for (int i = 0; (i < playedSongs.length); i = checked((i + 1)))
 		{
 			if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(playedSongs[i], songnumber))
 			{
-				flag = true;
+				found = true;
 			}
 		}
-		return flag;
+		return found;
 	}
 	
 	public IEnumerator GetNewSong()
